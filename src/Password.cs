@@ -1,0 +1,41 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Password : MonoBehaviour
+{
+    public Button button;
+    public InputField inputField;
+    public GameObject tips;
+    public Text tipsText;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        button.onClick.AddListener(RootStart);
+    }
+
+    /// <summary>
+    /// On a match, the scene changes. Otherwise an error tip shows for 1.5 seconds.
+    /// </summary>
+    private void RootStart()
+    {
+        if(inputField.text == "0000")
+        {
+            ScenesManager.instance.LoadScene(1);
+        }
+        else
+        {
+            StartCoroutine(ShowTips());
+        }
+    }
+
+    private IEnumerator ShowTips()
+    {
+        tipsText.text = "密碼錯誤";
+        tips.SetActive(true);
+        yield return new WaitForSeconds(1.5f);
+        tips.SetActive(false);
+    }
+}
