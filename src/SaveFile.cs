@@ -8,12 +8,12 @@ public class SaveFile : MonoBehaviour
     /// Each hazard file sits in the streaming-assets folder under a fixed name and holds that
     /// hazard's entries as an indented JSON list.
     /// </summary>
-    private string noiseFile = Application.streamingAssetsPath + "/Noise.txt";
-    private string fallFile = Application.streamingAssetsPath + "/Fall.txt";
-    private string solventFile = Application.streamingAssetsPath + "/Solvent.txt";
-    private string highTemperatureFile = Application.streamingAssetsPath + "/HighTemperature.txt";
-    private string engineeringFile = Application.streamingAssetsPath + "/Engineering.txt";
-    private string dustFile = Application.streamingAssetsPath + "/Dust.txt";
+    private string noiseFile => Application.streamingAssetsPath + "/Noise.txt";
+    private string fallFile => Application.streamingAssetsPath + "/Fall.txt";
+    private string solventFile => Application.streamingAssetsPath + "/Solvent.txt";
+    private string highTemperatureFile => Application.streamingAssetsPath + "/HighTemperature.txt";
+    private string engineeringFile => Application.streamingAssetsPath + "/Engineering.txt";
+    private string dustFile => Application.streamingAssetsPath + "/Dust.txt";
     /// <summary>
     /// Creation must run before loading. A missing file is first seeded from the built-in data, so
     /// every Load call below finds a file.

@@ -63,7 +63,22 @@ namespace UnityEngine
 
         internal Component AddComponent(System.Type type)
         {
-            Component component = (Component)System.Activator.CreateInstance(type);
+            // As in Unity, an exception from the constructor is logged and the component is kept
+            // with the fields set before it.
+            Component component = (Component)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
+            Application.constructing = true;
+            try
+            {
+                type.GetConstructor(System.Type.EmptyTypes).Invoke(component, null);
+            }
+            catch (System.Reflection.TargetInvocationException e)
+            {
+                System.Console.Error.WriteLine(e.InnerException);
+            }
+            finally
+            {
+                Application.constructing = false;
+            }
             component.gameObject = this;
             Engine.FillSerialized(component);
             components.Add(component);

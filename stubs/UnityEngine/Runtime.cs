@@ -9,10 +9,26 @@ namespace UnityEngine
 {
     public static class Application
     {
+        private static string path;
+
+        internal static bool constructing;
+
         /// <summary>
-        /// The player's data folder, set by the host before the first scene.
+        /// The player's data folder, set by the host before the first scene. As in Unity, it can't
+        /// be read in a component's constructor or field initializer.
         /// </summary>
-        public static string dataPath { get; set; }
+        public static string dataPath
+        {
+            get
+            {
+                if (constructing)
+                {
+                    throw new InvalidOperationException("The data path is not allowed to be read while a component is constructed; read it in Awake or Start.");
+                }
+                return path;
+            }
+            set { path = value; }
+        }
 
         public static string streamingAssetsPath
         {
