@@ -78,8 +78,8 @@ public class HomeUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Rejects an empty name or one already in the list. Otherwise it stores the login and either
-    /// asks for the password or registers the user.
+    /// Rejects an empty name or one already in the list. Otherwise it either asks for the password
+    /// or stores the login and registers the user.
     /// </summary>
     private void GenerateUser()
     {
@@ -94,18 +94,18 @@ public class HomeUI : MonoBehaviour
                 }
             }
 
-            PlayerPrefs.SetString("UserName", DataBase.instance.user.userName);
-            PlayerPrefs.SetString("Unit", DataBase.instance.user.unit);
-            PlayerPrefs.SetString("Job", DataBase.instance.user.job);
-
             // The administrator is not added to the list and goes through the password panel
-            // instead.
+            // instead, which stores the login only for the right password.
             if (DataBase.instance.user.userName == "管理者")
             {
                 passwordPanel.SetActive(true);
             }
             else
             {
+                PlayerPrefs.SetString("UserName", DataBase.instance.user.userName);
+                PlayerPrefs.SetString("Unit", DataBase.instance.user.unit);
+                PlayerPrefs.SetString("Job", DataBase.instance.user.job);
+
                 // This adds the shared user object itself, not a copy.
                 DataBase.instance.userList.Add(DataBase.instance.user);
                 CreatUserList();

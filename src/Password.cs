@@ -17,12 +17,16 @@ public class Password : MonoBehaviour
     }
 
     /// <summary>
-    /// On a match, the scene changes. Otherwise an error tip shows for 1.5 seconds.
+    /// On a match, the login is stored and the scene changes. Otherwise an error tip shows for 1.5
+    /// seconds.
     /// </summary>
     private void RootStart()
     {
         if(inputField.text == "0000")
         {
+            PlayerPrefs.SetString("UserName", DataBase.instance.user.userName);
+            PlayerPrefs.SetString("Unit", DataBase.instance.user.unit);
+            PlayerPrefs.SetString("Job", DataBase.instance.user.job);
             ScenesManager.instance.LoadScene(1);
         }
         else

@@ -60,11 +60,11 @@ public class HomeTests : PlayerTest
     [Fact]
     public void TheAdministratorEntersWithThePasswordOnly()
     {
-        string[] screens = Play(AdminName, "type inputField 1234", "click button", "type inputField 0000", "click button");
+        string[] screens = Play(AdminName, "type inputField 1234", "click button", "click startGameBtn", "type inputField 0000", "click button");
 
-        Assert.Contains("inputField: ", screens[^5]);
+        Assert.Contains("inputField: ", screens[^6]);
+        Assert.Contains("密碼錯誤", screens[^4]);
         Assert.StartsWith("Home ==", screens[^3]);
-        Assert.Contains("密碼錯誤", screens[^3]);
         Assert.StartsWith("Game ==", screens[^1]);
         Assert.Contains("用戶名:管理者", screens[^1]);
         Assert.Contains("[settingBtn]", screens[^1]);
@@ -74,7 +74,7 @@ public class HomeTests : PlayerTest
     [Fact]
     public void TheStoredLoginIsDroppedWhenNoUserIsRegistered()
     {
-        Play(AdminName);
+        Play(AdminName, "type inputField 0000", "click button");
 
         Assert.Contains("inputFieldName:", Play("click startGameBtn")[^1]);
     }
