@@ -9,6 +9,8 @@ public class Password : MonoBehaviour
     public InputField inputField;
     public GameObject tips;
     public Text tipsText;
+    // The administrator's password, set on the component in the scene.
+    public string password = "0000";
 
     // Start is called before the first frame update
     void Start()
@@ -22,7 +24,7 @@ public class Password : MonoBehaviour
     /// </summary>
     private void RootStart()
     {
-        if(inputField.text == "0000")
+        if(inputField.text == password)
         {
             PlayerPrefs.SetString("UserName", DataBase.instance.user.userName);
             PlayerPrefs.SetString("Unit", DataBase.instance.user.unit);
