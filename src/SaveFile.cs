@@ -27,12 +27,12 @@ public class SaveFile : MonoBehaviour
             Directory.CreateDirectory(Application.dataPath + "/UserData");
         }
 
-        CreatNoiseFile();
-        CreatFallFile();
-        CreatSolventFile();
-        CreatHighTemperatureFile();
-        CreatEngineeringFile();
-        CreatDustFile();
+        CreateNoiseFile();
+        CreateFallFile();
+        CreateSolventFile();
+        CreateHighTemperatureFile();
+        CreateEngineeringFile();
+        CreateDustFile();
 
         LoadNoiseFile();
         LoadFallFile();
@@ -46,7 +46,7 @@ public class SaveFile : MonoBehaviour
     /// Writes the default noise entries only when no file exists yet. An existing file, including
     /// one edited through settings, is never overwritten here.
     /// </summary>
-    private void CreatNoiseFile()
+    private void CreateNoiseFile()
     {
         if(!File.Exists(noiseFile))
         {
@@ -59,7 +59,7 @@ public class SaveFile : MonoBehaviour
         }
     }
 
-    private void CreatFallFile()
+    private void CreateFallFile()
     {
         if(!File.Exists(fallFile))
         {
@@ -71,7 +71,7 @@ public class SaveFile : MonoBehaviour
         }
     }
 
-    private void CreatSolventFile()
+    private void CreateSolventFile()
     {
         if (!File.Exists(solventFile))
         {
@@ -83,7 +83,7 @@ public class SaveFile : MonoBehaviour
         }
     }
 
-    private void CreatHighTemperatureFile()
+    private void CreateHighTemperatureFile()
     {
         if (!File.Exists(highTemperatureFile))
         {
@@ -95,7 +95,7 @@ public class SaveFile : MonoBehaviour
         }
     }
 
-    private void CreatEngineeringFile()
+    private void CreateEngineeringFile()
     {
         if (!File.Exists(engineeringFile))
         {
@@ -107,7 +107,7 @@ public class SaveFile : MonoBehaviour
         }
     }
 
-    private void CreatDustFile()
+    private void CreateDustFile()
     {
         if (!File.Exists(dustFile))
         {
