@@ -108,7 +108,7 @@ public class HomeUI : MonoBehaviour
 
                 // This adds the shared user object itself, not a copy.
                 DataBase.instance.userList.Add(DataBase.instance.user);
-                CreatUserList();
+                SaveUserList();
                 ScenesManager.instance.LoadScene(1);
             }
         }
@@ -121,7 +121,7 @@ public class HomeUI : MonoBehaviour
     /// <summary>
     /// Rewrites the list only if the file exists. LoadUserList creates it empty on first run.
     /// </summary>
-    private void CreatUserList()
+    private void SaveUserList()
     {
         string path = Application.dataPath + "/UserData/UserList.txt";
         if (File.Exists(path))
