@@ -81,16 +81,16 @@ public class TextArea : MonoBehaviour
                 break;
         }
 
-        SetContantText();
+        SetContentText();
     }
 
     /// <summary>
     /// Builds the heading from the current hazard and section, then finds the entry whose introduce
     /// matches it exactly.
     /// </summary>
-    private void SetContantText()
+    private void SetContentText()
     {
-        Debug.Log("SetContantText");
+        Debug.Log("SetContentText");
         switch (hazardInfo)
         {
             case HazardInfo.Fall:
@@ -179,27 +179,27 @@ public class TextArea : MonoBehaviour
     public void ToggleIllustrate()
     {
         hazardTitle = HazardTitle.Illustrate;
-        SetContantText();
+        SetContentText();
     }
     public void ToggleMeasure()
     {
         hazardTitle = HazardTitle.Measure;
-        SetContantText();
+        SetContentText();
     }
     public void ToggleProtection()
     {
         hazardTitle = HazardTitle.Protection;
-        SetContantText();
+        SetContentText();
     }
     public void ToggleHandle()
     {
         hazardTitle = HazardTitle.Handle;
-        SetContantText();
+        SetContentText();
     }
     public void ToggleData()
     {
         hazardTitle = HazardTitle.Data;
-        SetContantText();
+        SetContentText();
     }
 
     /// <summary>
@@ -231,13 +231,13 @@ public class TextArea : MonoBehaviour
         }
 
         fs.Close();
-        StartCoroutine(ShowBulidPanel());
+        StartCoroutine(ShowBuildPanel());
     }
 
     /// <summary>
     /// Shows the export notice for 1.5 seconds.
     /// </summary>
-    private IEnumerator ShowBulidPanel()
+    private IEnumerator ShowBuildPanel()
     {
         bulidPanel.SetActive(true);
         yield return new WaitForSeconds(1.5f);
