@@ -95,7 +95,7 @@ public class HazardUpData : MonoBehaviour
     {
         // The popup starts before the save. The coroutine runs up to its first yield at once, so
         // it shows even if saving below throws.
-        StartCoroutine(ShowBulidPanel());
+        StartCoroutine(ShowUpdateSuccess());
 
         // Matches by title, not by dropdown index, so the caption must equal the stored introduce
         // string exactly. Only the first match is updated; for example, caption "危害預防措施" finds
@@ -123,7 +123,7 @@ public class HazardUpData : MonoBehaviour
     public void OnFallUpData()
     {
         // Same steps as the noise save, against fallHazard and SaveFallFile.
-        StartCoroutine(ShowBulidPanel());
+        StartCoroutine(ShowUpdateSuccess());
         for (int x = 0; x < DataBase.instance.fallHazard.Count; x++)
         {
             if (DataBase.instance.fallHazard[x].introduce == dropdown.captionText.text)
@@ -138,7 +138,7 @@ public class HazardUpData : MonoBehaviour
     }
     public void OnSolventUpData()
     {
-        StartCoroutine(ShowBulidPanel());
+        StartCoroutine(ShowUpdateSuccess());
 
         for (int x = 0; x < DataBase.instance.solventHazard.Count; x++)
         {
@@ -156,7 +156,7 @@ public class HazardUpData : MonoBehaviour
     }
     public void OnHighTemperatureUpData()
     {
-        StartCoroutine(ShowBulidPanel());
+        StartCoroutine(ShowUpdateSuccess());
 
         for (int x = 0; x < DataBase.instance.highTemperatureHazard.Count; x++)
         {
@@ -174,7 +174,7 @@ public class HazardUpData : MonoBehaviour
     }
     public void OnEngineeringUpData()
     {
-        StartCoroutine(ShowBulidPanel());
+        StartCoroutine(ShowUpdateSuccess());
 
         for (int x = 0; x < DataBase.instance.engineeringHazard.Count; x++)
         {
@@ -193,7 +193,7 @@ public class HazardUpData : MonoBehaviour
     }
     public void OnDustUpData()
     {
-        StartCoroutine(ShowBulidPanel());
+        StartCoroutine(ShowUpdateSuccess());
 
         for (int x = 0; x < DataBase.instance.dustHazard.Count; x++)
         {
@@ -272,7 +272,7 @@ public class HazardUpData : MonoBehaviour
     /// 顯示更新成功物件
     /// </summary>
     /// <returns></returns>
-    IEnumerator ShowBulidPanel()
+    IEnumerator ShowUpdateSuccess()
     {
         updataSuccess.SetActive(true);
 
