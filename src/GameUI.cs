@@ -73,17 +73,17 @@ public class GameUI : MonoBehaviour
                 continue;
             }
 
-            GameObject tmp = Instantiate(UserPrefab, connect);
-            tmp.GetComponent<UserData>().user.userName = DataBase.instance.userList[i].userName;
-            tmp.GetComponent<UserData>().user.unit = DataBase.instance.userList[i].unit;
-            tmp.GetComponent<UserData>().user.job = DataBase.instance.userList[i].job;
+            GameObject userButton = Instantiate(UserPrefab, connect);
+            userButton.GetComponent<UserData>().user.userName = DataBase.instance.userList[i].userName;
+            userButton.GetComponent<UserData>().user.unit = DataBase.instance.userList[i].unit;
+            userButton.GetComponent<UserData>().user.job = DataBase.instance.userList[i].job;
 
-            // The lambda captures tmp, so each button switches to its own user, not the last one
-            // in the loop.
-            tmp.GetComponent<Button>().onClick.AddListener(() => {
-                OnSwitchLoad(tmp.GetComponent<UserData>().user);
+            // The lambda captures userButton, so each button switches to its own user, not the last
+            // one in the loop.
+            userButton.GetComponent<Button>().onClick.AddListener(() => {
+                OnSwitchLoad(userButton.GetComponent<UserData>().user);
             });
-            tmp.transform.GetChild(0).GetComponent<Text>().text = DataBase.instance.userList[i].userName;
+            userButton.transform.GetChild(0).GetComponent<Text>().text = DataBase.instance.userList[i].userName;
         }
     }
 

@@ -31,16 +31,16 @@ public class SwitchUI : MonoBehaviour
                 continue;
             }
 
-            GameObject tmp = Instantiate(UserPrefab, connect);
-            tmp.GetComponent<UserData>().user.userName = DataBase.instance.userList[i].userName;
-            tmp.GetComponent<UserData>().user.unit = DataBase.instance.userList[i].unit;
-            tmp.GetComponent<UserData>().user.job = DataBase.instance.userList[i].job;
+            GameObject userButton = Instantiate(UserPrefab, connect);
+            userButton.GetComponent<UserData>().user.userName = DataBase.instance.userList[i].userName;
+            userButton.GetComponent<UserData>().user.unit = DataBase.instance.userList[i].unit;
+            userButton.GetComponent<UserData>().user.job = DataBase.instance.userList[i].job;
 
-            // Capturing tmp ties each button to the user copied onto it.
-            tmp.GetComponent<Button>().onClick.AddListener(() => {
-                OnSwitchLoad(tmp.GetComponent<UserData>().user);
+            // Capturing userButton ties each button to the user copied onto it.
+            userButton.GetComponent<Button>().onClick.AddListener(() => {
+                OnSwitchLoad(userButton.GetComponent<UserData>().user);
             });
-            tmp.transform.GetChild(0).GetComponent<Text>().text = DataBase.instance.userList[i].userName;
+            userButton.transform.GetChild(0).GetComponent<Text>().text = DataBase.instance.userList[i].userName;
         }
     }
 
