@@ -215,9 +215,9 @@ public class HazardUpData : MonoBehaviour
     public void ToggleNoise()
     {
         hazardInfo = HazardInfo.Noise;
-        // Option 2 must carry the index 2 title of the chosen list, because saving looks up by
-        // caption text.
-        dropdown.options[2].text = "防護措施與防護具使用";
+        // The protection option must carry the chosen list's protection title, because saving
+        // looks up by caption text.
+        dropdown.options[(int)HazardTitle.Protection].text = "防護措施與防護具使用";
         // Renaming an option does not refresh the caption, so it is copied back here. A stale
         // caption, such as the fall title while on noise, would match nothing and append a
         // duplicate section on save.
@@ -231,7 +231,7 @@ public class HazardUpData : MonoBehaviour
     public void ToggleFall()
     {
         hazardInfo = HazardInfo.Fall;
-        dropdown.options[2].text = "防墜措施與防護具使用";
+        dropdown.options[(int)HazardTitle.Protection].text = "防墜措施與防護具使用";
         dropdown.captionText.text = dropdown.options[dropdown.value].text;
 
         SwitchInfo();
@@ -239,7 +239,7 @@ public class HazardUpData : MonoBehaviour
     public void ToggleSolvent()
     {
         hazardInfo = HazardInfo.Solvent;
-        dropdown.options[2].text = "防護措施與防護具使用";
+        dropdown.options[(int)HazardTitle.Protection].text = "防護措施與防護具使用";
         dropdown.captionText.text = dropdown.options[dropdown.value].text;
 
         SwitchInfo();
@@ -247,7 +247,7 @@ public class HazardUpData : MonoBehaviour
     public void ToggleHighTemperature()
     {
         hazardInfo = HazardInfo.HighTemperature;
-        dropdown.options[2].text = "防護措施與防護具使用";
+        dropdown.options[(int)HazardTitle.Protection].text = "防護措施與防護具使用";
         dropdown.captionText.text = dropdown.options[dropdown.value].text;
 
         SwitchInfo();
@@ -255,7 +255,7 @@ public class HazardUpData : MonoBehaviour
     public void ToggleEngineering()
     {
         hazardInfo = HazardInfo.Engineering;
-        dropdown.options[2].text = "防護措施與防護具使用";
+        dropdown.options[(int)HazardTitle.Protection].text = "防護措施與防護具使用";
         dropdown.captionText.text = dropdown.options[dropdown.value].text;
 
         SwitchInfo();
@@ -263,7 +263,7 @@ public class HazardUpData : MonoBehaviour
     public void ToggleDust()
     {
         hazardInfo = HazardInfo.Dust;
-        dropdown.options[2].text = "防護措施與防護具使用";
+        dropdown.options[(int)HazardTitle.Protection].text = "防護措施與防護具使用";
         dropdown.captionText.text = dropdown.options[dropdown.value].text;
 
         SwitchInfo();
